@@ -1,0 +1,76 @@
+// Stand-in for the ad plug-in's platform client: it shows no ad, keeps the state each call leaves
+// and prints every call. One instance serves one banner or one interstitial.
+using System;
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common
+{
+    internal class AdClient : IGoogleMobileAdsBannerClient, IGoogleMobileAdsInterstitialClient
+    {
+        string kind = "ad";
+        string unit;
+        bool loaded;
+
+        public bool Visible { get; private set; }
+
+        void Log(string call)
+        {
+            Console.WriteLine("[ad stand-in] " + kind + " " + unit + ": " + call);
+        }
+
+        public void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position)
+        {
+            kind = "banner";
+            unit = adUnitId;
+            Log("CreateBannerView " + adSize.Width + "x" + adSize.Height + " " + position);
+        }
+
+        public void CreateInterstitialAd(string adUnitId)
+        {
+            kind = "interstitial";
+            unit = adUnitId;
+            Log("CreateInterstitialAd");
+        }
+
+        public void LoadAd(AdRequest request)
+        {
+            loaded = true;
+            Log("LoadAd");
+        }
+
+        public bool IsLoaded()
+        {
+            return loaded;
+        }
+
+        public void ShowBannerView()
+        {
+            Visible = true;
+            Log("ShowBannerView");
+        }
+
+        public void HideBannerView()
+        {
+            Visible = false;
+            Log("HideBannerView");
+        }
+
+        public void ShowInterstitial()
+        {
+            Visible = true;
+            Log("ShowInterstitial");
+        }
+
+        public void DestroyBannerView()
+        {
+            Visible = loaded = false;
+            Log("DestroyBannerView");
+        }
+
+        public void DestroyInterstitial()
+        {
+            Visible = loaded = false;
+            Log("DestroyInterstitial");
+        }
+    }
+}
