@@ -1316,7 +1316,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 							
 							return;
 							}
-						if(stItem[((offset2-1)*col)+offset3-1] != -1){ checkXUleft(); return;}
+						if(stItem[((lastStY-1)*col)+offset3-1] != -1){ checkXUleft(); return;}
 					}
 				}
 			}	  
@@ -1927,7 +1927,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 		}
 		for(int offset = 0;offset<=1;offset++)
         {
-			if(currentItem[offset] <= col)
+			if(currentItem[offset] < col)
             {
 				if(offset == 0){ continue; }
 				if(offset == 1){ return; }
@@ -2075,7 +2075,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 						stItem[i - col] = stItem[i];
 						stItem[i] =-1;
 					}
-					if(i >= totalItem - col-1 ){ return ;}
+					if(i >= totalItem - col ){ return ;}
 				}
 			}
 		}
@@ -2195,7 +2195,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 				}
 			}
 			if( Item2StX != col/2+1 ){
-				for(int i = currentItem[1] -1 ;i >= currentItem[1] - ( Item2StX - col/2) ;i--){
+				for(int i = currentItem[1] -1 ;i > currentItem[1] - ( Item2StX - col/2) ;i--){
 						 Debug.Log("da vao");
 					if(stItem[i] != -1){
 						stItem[i + 1] = stItem[i];
@@ -2288,7 +2288,7 @@ public class codeOnetPikachu : MonoBehaviour  {
                         continue;
                     }
                 }
-                for (int i = test2; i <= (row / 2); i++)
+                for (int i = test2; i < (row / 2); i++)
                 {
                     if (stItem[i * col + test - 1] != -1)
                     {
@@ -2302,21 +2302,21 @@ public class codeOnetPikachu : MonoBehaviour  {
 		
 		if(Item1StY <= row/2 && Item2StY >row/2 ){
 			if(Item1StY != row/2 ){
-				 for(int i = currentItem[0] + 1 ; i <= currentItem[0] + (col/2-Item1StX) ;i+=1)
+				 for(int i = currentItem[0] + col ; i <= (row/2-1)*col + Item1StX-1 ;i+=col)
 				 {
 					if(stItem[i] != -1){
-						stItem[i-1] = stItem[i];
+						stItem[i-col] = stItem[i];
 						stItem[i] = -1;
 					}
 				}
 			}
 			if( Item2StY != row/2+1 )
             {
-				for(int i = currentItem[1] -1 ;i >= currentItem[1] - ( Item2StX - row/2 ) ;i--)
+				for(int i = currentItem[1] - col ;i >= (row/2)*col ;i-=col)
                 {
 						 Debug.Log("da vao");
 					if(stItem[i] != -1){
-                        stItem[i + 1] = stItem[i];
+                        stItem[i + col] = stItem[i];
                         stItem[i] =-1;
 					}
 				}
@@ -2416,8 +2416,8 @@ public class codeOnetPikachu : MonoBehaviour  {
 				 }   
 				 
 				 for(int offset2 = 0 ; offset2<=1 ; offset2++){
-				 if(between[offset] < limit){
-					 if(between[1] < between[0]){
+				 if(between[offset2] < limit){
+					 if(between[0] < limit && between[1] < limit && between[1] < between[0]){
 					 int tempp = between[1];
 					 between[1] = between[0];
 					 between[0] = tempp;
@@ -2431,7 +2431,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 						if(i < col ){ break ;} 
 					}
 				}else{
-					if(between[0] < between[1]){
+					if(between[0] >= limit && between[1] >= limit && between[0] < between[1]){
 					 int tempp = between[0];
 					 between[0] = between[1];
 					 between[1] = tempp;
@@ -2556,7 +2556,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 					 between[0] = between[1];
 					 between[1] = tempp;
 					 }
-					  for(int i = between[offset2] -col; i>= limit-1 ; i-=col){
+					  for(int i = between[offset2] -col; i>= limit ; i-=col){
 						if(stItem[i] != -1){
 							stItem[i+col] = stItem[i];
 							stItem[i] = -1;
@@ -2597,7 +2597,7 @@ public class codeOnetPikachu : MonoBehaviour  {
         for (int offset = 0; offset <= 1; offset++)
         {
 			if(currentItem[offset] >= limit ){ 
-				if(Item1StX[0] > Item1StX[1]){
+				if((currentItem[0] >= limit) == (currentItem[1] >= limit) && Item1StX[0] > Item1StX[1]){
 				Item1StX[1] = firstItem.GetComponent<codeItem>().stX;
 				Item1StX[0] = lastItem.GetComponent<codeItem>().stX;
 				Item1StY[1] = firstItem.GetComponent<codeItem>().stY;
@@ -2616,14 +2616,14 @@ public class codeOnetPikachu : MonoBehaviour  {
 					if(i == ((Item1StY[offset]-1)*col) + 0){ break; }
 				}
 			}else {
-				if(Item1StX[1] > Item1StX[0]){
+				if((currentItem[0] >= limit) == (currentItem[1] >= limit) && Item1StX[1] > Item1StX[0]){
 				Item1StX[0] = firstItem.GetComponent<codeItem>().stX;
 				Item1StX[1] = lastItem.GetComponent<codeItem>().stX;
 				Item1StY[0] = firstItem.GetComponent<codeItem>().stY;
 				Item1StY[1] = lastItem.GetComponent<codeItem>().stY;
 					 
-				currentItem[1] = ((Item1StY[0]-1)*col) + Item1StX[0] - 1;
-				currentItem[0] = ((Item1StY[1]-1)*col) + Item1StX[1] - 1;
+				currentItem[0] = ((Item1StY[0]-1)*col) + Item1StX[0] - 1;
+				currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1] - 1;
 				}
 				for(int i = currentItem[offset] + 1 ; i<= ((Item1StY[offset])*col)-1 ; i++){
 					if(stItem[i] == -1){ break; }
@@ -2663,7 +2663,7 @@ public class codeOnetPikachu : MonoBehaviour  {
         for (int offset = 0; offset <= 1; offset++)
         {
 			if(currentItem[offset] >= limit ){ 
-				if(Item1StX[0] < Item1StX[1]){
+				if((currentItem[0] >= limit) == (currentItem[1] >= limit) && Item1StX[0] < Item1StX[1]){
 				Item1StX[1] = firstItem.GetComponent<codeItem>().stX;
 				Item1StX[0] = lastItem.GetComponent<codeItem>().stX;
 				Item1StY[1] = firstItem.GetComponent<codeItem>().stY;
@@ -2673,7 +2673,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 				currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1] - 1;
 				}
 				
-				for(int i = currentItem[offset] + 1 ; i <= ((Item1StY[offset])*col) ; i++){
+				for(int i = currentItem[offset] + 1 ; i < ((Item1StY[offset])*col) ; i++){
 					if(stItem[i] == -1){ break; }
 					if(stItem[i] != -1){
 						stItem[i-1] = stItem[i];
@@ -2682,7 +2682,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 					if(i == ((Item1StY[offset])*col) - 1){ break; }
 				}
 			}else {
-				if(Item1StX[1] < Item1StX[0]){
+				if((currentItem[0] >= limit) == (currentItem[1] >= limit) && Item1StX[1] < Item1StX[0]){
 				Item1StX[0] = firstItem.GetComponent<codeItem>().stX;
 				Item1StX[1] = lastItem.GetComponent<codeItem>().stX;
 				Item1StY[0] = firstItem.GetComponent<codeItem>().stY;
