@@ -10,12 +10,11 @@ namespace Example
 {
     public static class Host
     {
-        /// <summary>Registers the scenes, loads the menu and runs its first frame.</summary>
+        /// <summary>Registers the scenes and loads the menu.</summary>
         public static void Start()
         {
             Scenes.Register();
             Application.LoadLevel(Scenes.Menu);
-            Engine.Frame();
             Engine.Frame();
         }
 
@@ -82,7 +81,7 @@ namespace Example
         public static string Show()
         {
             StringBuilder text = new StringBuilder();
-            text.Append("scene: ").Append(Engine.Scene).Append('\n');
+            text.Append("scene: ").Append(Engine.Scene == Scenes.Game ? "game" : Engine.Scene).Append('\n');
             List<string> parts = new List<string>();
             foreach (GameObject window in Scenes.Windows)
                 if (window.activeInHierarchy) parts.Add(window.name);

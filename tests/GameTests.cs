@@ -124,6 +124,7 @@ public class GameTests : Play
     public void PauseStopsTheClockUntilResumed()
     {
         Resume(100, "1 2 3/. 3 2/1 . 4", level: 5, score: 40, time: 10);
+        Host.Wait(0.1f);
         Assert.True(Host.Click("BPause"));
         Assert.True(Open("WindowPause"));
         Assert.Equal(-1, PlayerPrefs.GetInt("gocontiniu"));

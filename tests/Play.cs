@@ -36,11 +36,10 @@ public abstract class Play : IDisposable
         Assert.Equal("", Errors.ToString());
     }
 
-    /// <summary>Loads a scene as Application.LoadLevel does, and runs its first frame.</summary>
+    /// <summary>Loads a scene as Application.LoadLevel does.</summary>
     protected static void Load(string scene)
     {
         Application.LoadLevel(scene);
-        Engine.Frame();
         Engine.Frame();
     }
 

@@ -47,12 +47,7 @@ namespace UnityEngine
             frame++;
             time += Step;
             Time.deltaTime = Step;
-            foreach (Behaviour behaviour in behaviours.ToArray())
-            {
-                if (behaviour.started || !Live(behaviour)) continue;
-                behaviour.started = true;
-                Call(behaviour, "Start");
-            }
+            StartAll();
             foreach (Behaviour behaviour in behaviours.ToArray())
             {
                 if (!behaviour.started || !Live(behaviour)) continue;
@@ -71,6 +66,16 @@ namespace UnityEngine
                 doomed.Add(entry.Key);
             }
             EndOfFrame();
+        }
+
+        static void StartAll()
+        {
+            foreach (Behaviour behaviour in behaviours.ToArray())
+            {
+                if (behaviour.started || !Live(behaviour)) continue;
+                behaviour.started = true;
+                Call(behaviour, "Start");
+            }
         }
 
         static bool Live(Behaviour behaviour)
@@ -100,6 +105,8 @@ namespace UnityEngine
             timed.Clear();
             Scene = scene;
             builders[scene]();
+            // A loaded scene has started before it is first drawn.
+            StartAll();
         }
 
         internal static void LoadLevel(string scene)
