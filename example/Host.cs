@@ -40,7 +40,7 @@ namespace Example
         static bool Visible(GameObject go)
         {
             UISprite sprite = go.GetComponent<UISprite>();
-            return go != null && go.activeInHierarchy && (sprite == null || sprite.enabled);
+            return go.activeInHierarchy && (sprite == null || sprite.enabled);
         }
 
         /// <summary>A click on the visible button wired to this method of the scene's script, then one frame.</summary>

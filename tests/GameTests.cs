@@ -19,12 +19,7 @@ public class GameTests : Play
         PlayerPrefs.SetInt("intOld[5]", 2);
         PlayerPrefs.SetInt("intOld[6]", 4);
         Load(Scenes.Game);
-        string[][] rows = Board().Split('/').Select(r => r.Split(' ')).ToArray();
-        Assert.Equal(9, rows.Length);
-        Assert.All(rows, r => Assert.Equal(14, r.Length));
-        var kinds = rows.SelectMany(r => r).GroupBy(c => c).ToArray();
-        Assert.Equal(16, kinds.Length);
-        Assert.All(kinds, k => Assert.Equal(0, k.Count() % 2));
+        AssertFullBoardOfPairs(9, 14, 16);
         Assert.Equal(new[] { "120", "13/50", "2", "4" }, new[] { Label("gold"), Label("showLVL"), Label("findd"), Label("SwapTurn") });
         Assert.Equal(7, Game.modegame);
         Assert.Equal(210, Game.totaltime);

@@ -21,12 +21,7 @@ public class MenuTests : Play
         Assert.Equal(Scenes.Loading, Engine.Scene);
         Host.Wait(4);
         Assert.Equal(Scenes.Game, Engine.Scene);
-        string[][] rows = Board().Split('/').Select(r => r.Split(' ')).ToArray();
-        Assert.Equal(6, rows.Length);
-        Assert.All(rows, r => Assert.Equal(10, r.Length));
-        var kinds = rows.SelectMany(r => r).GroupBy(c => c).ToArray();
-        Assert.Equal(10, kinds.Length);
-        Assert.All(kinds, k => Assert.Equal(0, k.Count() % 2));
+        AssertFullBoardOfPairs(6, 10, 10);
         Assert.Equal("1/50", Label("showLVL"));
         Assert.Equal("3", Label("findd"));
         Assert.Equal("5", Label("SwapTurn"));

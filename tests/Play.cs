@@ -76,6 +76,17 @@ public abstract class Play : IDisposable
             .Select(line => string.Join(" ", line.Split(' ', StringSplitOptions.RemoveEmptyEntries))));
     }
 
+    /// <summary>A full board of rows x cols tiles, of this many kinds, each kind an even number of times.</summary>
+    protected static void AssertFullBoardOfPairs(int rows, int cols, int kinds)
+    {
+        string[][] cells = Board().Split('/').Select(r => r.Split(' ')).ToArray();
+        Assert.Equal(rows, cells.Length);
+        Assert.All(cells, r => Assert.Equal(cols, r.Length));
+        var groups = cells.SelectMany(r => r).GroupBy(c => c).ToArray();
+        Assert.Equal(kinds, groups.Length);
+        Assert.All(groups, k => Assert.Equal(0, k.Count() % 2));
+    }
+
     protected static string Label(string name)
     {
         return Scenes.Root.GetComponentsInChildren<UILabel>().Single(l => l.name == name).text;
