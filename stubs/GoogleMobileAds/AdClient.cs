@@ -11,8 +11,6 @@ namespace GoogleMobileAds.Common
         string unit;
         bool loaded;
 
-        public bool Visible { get; private set; }
-
         void Log(string call)
         {
             Console.WriteLine("[ad stand-in] " + kind + " " + unit + ": " + call);
@@ -45,31 +43,28 @@ namespace GoogleMobileAds.Common
 
         public void ShowBannerView()
         {
-            Visible = true;
             Log("ShowBannerView");
         }
 
         public void HideBannerView()
         {
-            Visible = false;
             Log("HideBannerView");
         }
 
         public void ShowInterstitial()
         {
-            Visible = true;
             Log("ShowInterstitial");
         }
 
         public void DestroyBannerView()
         {
-            Visible = loaded = false;
+            loaded = false;
             Log("DestroyBannerView");
         }
 
         public void DestroyInterstitial()
         {
-            Visible = loaded = false;
+            loaded = false;
             Log("DestroyInterstitial");
         }
     }

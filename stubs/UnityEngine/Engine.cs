@@ -124,14 +124,7 @@ namespace UnityEngine
         static void Kill(Object obj)
         {
             if (obj.destroyed) return;
-            GameObject go = obj as GameObject;
-            if (go is null)
-            {
-                Component component = (Component)obj;
-                component.destroyed = true;
-                component.gameObject.components.Remove(component);
-                return;
-            }
+            GameObject go = (GameObject)obj;
             foreach (Transform child in go.transform.children.ToArray()) Kill(child.gameObject);
             go.transform.SetParentKeepLocal(null);
             go.destroyed = true;
@@ -179,19 +172,20 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Clones a GameObject with its components and children; references that lead inside the
-        /// original tree are pointed at the clone's own objects.
+        /// Clones a GameObject (the only kind of object the scripts instantiate or destroy) with its
+        /// components and children; references that lead inside the original tree are pointed at
+        /// the clone's own objects.
         /// </summary>
         internal static Object Clone(Object original, Vector3? position)
         {
-            GameObject source = original as GameObject ?? ((Component)original).gameObject;
+            GameObject source = (GameObject)original;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             GameObject copy = CopyTree(source, map);
             copy.name = source.name + "(Clone)";
             foreach (Object clone in map.Values)
                 if (clone is Component component && !(clone is Transform)) Remap(component, map);
             if (position.HasValue) copy.transform.localPosition = position.Value;
-            return map[original];
+            return copy;
         }
 
         static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map)

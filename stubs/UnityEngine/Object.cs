@@ -64,11 +64,6 @@ namespace UnityEngine
         {
             return RuntimeHelpers.GetHashCode(this);
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 
     public sealed class GameObject : Object
