@@ -1691,6 +1691,8 @@ public class codeOnetPikachu : MonoBehaviour  {
                 WindowGameWin.SetActive(true);
                 lvlCur = PlayerPrefs.GetInt("lvlCur");
                 lvlCur = lvlCur + 1;
+                // Start's table ends at level 40, so clearing it plays level 40 again.
+                if (lvlCur > 40) { lvlCur = 40; }
                 // These keys are what Start reads for the next level's score, find and swap
                 // counts.
                 PlayerPrefs.SetInt("intOld[5]", find+randommHeart);

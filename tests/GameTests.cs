@@ -134,25 +134,27 @@ public class GameTests : Play
         Assert.True(Game.timeline.value < clock);
     }
 
-    [Fact]
-    public void LastPairWinsAndNextLevelCarriesTheScore()
+    [Theory]
+    [InlineData(3, 4, 2, 6)]
+    [InlineData(40, 40, 8, 16)]
+    public void LastPairWinsAndNextLevelCarriesTheScore(int level, int next, int mode, int rows)
     {
-        Resume(0, "1 1", level: 3, finds: 2, swaps: 4, score: 50);
+        Resume(0, "1 1", level: level, finds: 2, swaps: 4, score: 50);
         Host.Tile(1, 1);
         Host.Tile(2, 1);
         Assert.True(Open("WindowGameWin"));
         int find = PlayerPrefs.GetInt("intOld[5]"), swap = PlayerPrefs.GetInt("intOld[6]");
         Assert.Equal(7, find + swap);
         Assert.Equal(new[] { "+" + (find - 2), "+" + (swap - 4) }, new[] { Label("adddFind"), Label("adddSwap") });
-        Assert.Equal(4, PlayerPrefs.GetInt("lvlCur"));
+        Assert.Equal(next, PlayerPrefs.GetInt("lvlCur"));
         Assert.Equal(60, PlayerPrefs.GetInt("intOld[0]"));
         Assert.True(Host.Click("Nextlvl"));
         Assert.Equal(Scenes.Loading, Engine.Scene);
         Host.Wait(4);
         Assert.Equal(Scenes.Game, Engine.Scene);
-        Assert.Equal(new[] { "60", "4/50", "" + find, "" + swap }, new[] { Label("gold"), Label("showLVL"), Label("findd"), Label("SwapTurn") });
-        Assert.Equal(2, Game.modegame);
-        Assert.Equal(6, Board().Split('/').Length);
+        Assert.Equal(new[] { "60", next + "/50", "" + find, "" + swap }, new[] { Label("gold"), Label("showLVL"), Label("findd"), Label("SwapTurn") });
+        Assert.Equal(mode, Game.modegame);
+        Assert.Equal(rows, Board().Split('/').Length);
     }
 
     [Theory]
