@@ -1011,11 +1011,11 @@ public class codeOnetPikachu : MonoBehaviour  {
                                 if (!newmap && desTroy)
                                 {
                                     posLine[0] = firstItem.transform.localPosition;
-                                    // The horizontal screen distance per column is taken as
-                                    // Screen.width/(col+1) in integer division. For example, 1280
-                                    // wide with col 10 gives 116 per column.
-                                    posLine[1] = new Vector2(firstItem.transform.localPosition.x + (offset - Xmin) * (Screen.width / (col + 1)), firstItem.transform.localPosition.y);
-                                    posLine[2] = new Vector2(firstItem.transform.localPosition.x + (offset - Xmin) * (Screen.width / (col + 1)), lastItem.transform.localPosition.y);
+                                    // The horizontal screen distance per column is drowItem's
+                                    // Screen.width/(col+2) in integer division. For example, 1280
+                                    // wide with col 10 gives 106 per column.
+                                    posLine[1] = new Vector2(firstItem.transform.localPosition.x + (offset - Xmin) * (Screen.width / (col + 2)), firstItem.transform.localPosition.y);
+                                    posLine[2] = new Vector2(firstItem.transform.localPosition.x + (offset - Xmin) * (Screen.width / (col + 2)), lastItem.transform.localPosition.y);
                                     posLine[3] = lastItem.transform.localPosition;
                                     print("pos0" + posLine[0] + "pos1" + posLine[1] + "pos2" + posLine[2] + "pos3" + posLine[3]);
                                     DestroyItem();
@@ -1139,9 +1139,9 @@ public class codeOnetPikachu : MonoBehaviour  {
                                     {
                                         posLine[0] = firstItem.transform.localPosition;
                                         // The bend point is placed (offset - Ymin) row heights
-                                        // away, with a row height of Screen.height/(row+1).
-                                        posLine[1] = new Vector2(firstItem.transform.localPosition.x, firstItem.transform.localPosition.y + (offset - Ymin) * Screen.height / (row + 1));
-                                        posLine[2] = new Vector2(lastItem.transform.localPosition.x, firstItem.transform.localPosition.y + (offset - Ymin) * Screen.height / (row + 1));
+                                        // away, with drowItem's row height of Screen.height/(row+2).
+                                        posLine[1] = new Vector2(firstItem.transform.localPosition.x, firstItem.transform.localPosition.y + (offset - Ymin) * (Screen.height / (row + 2)));
+                                        posLine[2] = new Vector2(lastItem.transform.localPosition.x, firstItem.transform.localPosition.y + (offset - Ymin) * (Screen.height / (row + 2)));
                                         posLine[3] = lastItem.transform.localPosition;
                                         DestroyItem();
                                     }
