@@ -73,7 +73,6 @@ public class codeOnetPikachu : MonoBehaviour  {
     public UISprite Find;
     public  UISprite Point;
     public UISprite Timeline;
-    int offSetY = 250;
     bool isShowAds = false;
     public UILabel adddFind;
     public UILabel adddSwap;
@@ -1476,19 +1475,6 @@ public class codeOnetPikachu : MonoBehaviour  {
                         {
 							n = 3;
                                 posLine[0] = firstItem.transform.localPosition;
-                                // QQQ and CCC are computed with a floor of one row height, but the
-                                // line drawn below uses Screen.height/(row+1) rather than these
-                                // values.
-                                int QQQ = ((row +1 - Ymin)*(Screen.height-offSetY) /row);//bien do dai
-                                int CCC = ((row +1 - Ymax)*(Screen.height-offSetY) /row);//bien diem ket thuc
-                                if (QQQ == 0)
-                                {
-                                    QQQ = (Screen.height - offSetY) / row;
-                                }
-                                if (CCC== 0)
-                                {
-                                    CCC = (Screen.height - offSetY) / row;
-                                }
                                 if (!newmap && desTroy)
                                 {
                                     // The corner points are not written when only probing, and
