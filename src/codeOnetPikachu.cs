@@ -105,7 +105,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 		scaleItemfirstgame = true;
 
         int randomParticalprefeb = UnityEngine.Random.Range(0, 3);
-        GameObject patical1 = Instantiate(patical[randomParticalprefeb], new Vector2(0, 1), Quaternion.identity) as GameObject;
+        Instantiate(patical[randomParticalprefeb], new Vector2(0, 1), Quaternion.identity);
         instance = this;
 
         // Level 1 starts fresh and uses mode 100, where tiles never shift.
@@ -892,7 +892,6 @@ public class codeOnetPikachu : MonoBehaviour  {
                 
             Item1.GetComponent<codeItem>().bg.color = Color.grey;
 			firstItem = Item1;
-			firstItem.name = Item1.name;
 			return;
 			}
 			// The second pick must show the same sprite name but a different position; clicking
@@ -902,7 +901,6 @@ public class codeOnetPikachu : MonoBehaviour  {
 
                 Item1.GetComponent<codeItem>().bg.color = Color.grey;
 				lastItem = Item1;
-				lastItem.name = Item1.name;
 					
 				checkXZ();
 			}
@@ -1763,10 +1761,9 @@ public class codeOnetPikachu : MonoBehaviour  {
             // The whole tile container is replaced rather than edited, so drowItem can rebuild
             // children in index order from stItem.
             Destroy(listItemprefebb);
-            GameObject listItemprefebbbb = Instantiate(listItemprefebbb, listItemprefeb.transform.position, Quaternion.identity) as GameObject;
-            listItemprefebb = listItemprefebbbb;
-            listItemprefebbbb.transform.parent = listItemprefeb.transform;
-            listItemprefebbbb.transform.localScale = new Vector2(1, 1);
+            listItemprefebb = Instantiate(listItemprefebbb, listItemprefeb.transform.position, Quaternion.identity) as GameObject;
+            listItemprefebb.transform.parent = listItemprefeb.transform;
+            listItemprefebb.transform.localScale = new Vector2(1, 1);
 
             // drawLine must run before drowItem and help, because help clears firstItem, whose
             // name drawLine uses for the corner sprite.
@@ -1943,8 +1940,6 @@ public class codeOnetPikachu : MonoBehaviour  {
 	/// each row's first cell, which is where the scan stops.
 	/// </summary>
 	public void allRight(){
-		int Item1StX = firstItem.GetComponent<codeItem>().stX;
-		int Item2StX = lastItem.GetComponent<codeItem>().stX;
 		int Item2StY = firstItem.GetComponent<codeItem>().stY;
 		int Item1StY = lastItem.GetComponent<codeItem>().stY;
 		
@@ -1985,8 +1980,6 @@ public class codeOnetPikachu : MonoBehaviour  {
 	/// each row's last cell, (stY*col)-1.
 	/// </summary>
 	public void allLeft(){
-		int Item2StX = firstItem.GetComponent<codeItem>().stX;
-		int Item1StX = lastItem.GetComponent<codeItem>().stX;
 		int Item2StY = firstItem.GetComponent<codeItem>().stY;
 		int Item1StY = lastItem.GetComponent<codeItem>().stY;
 		
@@ -2848,10 +2841,9 @@ public class codeOnetPikachu : MonoBehaviour  {
 				if(offset == totalItem -1 && index == totalItem -1){print("davelai"); randomAgain();
 				
 				Destroy(listItemprefebb);
-				GameObject listItemprefebbbb = Instantiate(listItemprefebbb ,listItemprefeb.transform.position ,Quaternion.identity)as GameObject;
-				listItemprefebb = listItemprefebbbb; 
-				listItemprefebbbb.transform.parent = listItemprefeb.transform;
-				listItemprefebbbb.transform.localScale = new Vector2(1,1);
+				listItemprefebb = Instantiate(listItemprefebbb ,listItemprefeb.transform.position ,Quaternion.identity)as GameObject;
+				listItemprefebb.transform.parent = listItemprefeb.transform;
+				listItemprefebb.transform.localScale = new Vector2(1,1);
 				drowItem();
 				lastItem = firstItem = null;
 				break;
@@ -2905,10 +2897,9 @@ public class codeOnetPikachu : MonoBehaviour  {
 					if(offset == totalItem-1){print("davelai"); randomAgain();
 				
 				Destroy(listItemprefebb);
-				GameObject listItemprefebbbb = Instantiate(listItemprefebbb ,listItemprefeb.transform.position ,Quaternion.identity)as GameObject;
-				listItemprefebb = listItemprefebbbb; 
-				listItemprefebbbb.transform.parent = listItemprefeb.transform;
-				listItemprefebbbb.transform.localScale = new Vector2(1,1);
+				listItemprefebb = Instantiate(listItemprefebbb ,listItemprefeb.transform.position ,Quaternion.identity)as GameObject;
+				listItemprefebb.transform.parent = listItemprefeb.transform;
+				listItemprefebb.transform.localScale = new Vector2(1,1);
 				drowItem();
 				
 				lastItem = firstItem = null;
@@ -2952,10 +2943,9 @@ public class codeOnetPikachu : MonoBehaviour  {
 		if(swapTurn > 0)
         {
 			Destroy(listItemprefebb);
-			GameObject listItemprefebbbb = Instantiate(listItemprefebbb ,listItemprefeb.transform.position ,Quaternion.identity)as GameObject;
-			listItemprefebb = listItemprefebbbb; 
-			listItemprefebbbb.transform.parent = listItemprefeb.transform;
-			listItemprefebbbb.transform.localScale = new Vector2(1,1);
+			listItemprefebb = Instantiate(listItemprefebbb ,listItemprefeb.transform.position ,Quaternion.identity)as GameObject;
+			listItemprefebb.transform.parent = listItemprefeb.transform;
+			listItemprefebb.transform.localScale = new Vector2(1,1);
 			swapTurn -=1;
 			SwapTurn.text = ""+swapTurn; 
 			randomAgain();

@@ -22,8 +22,7 @@ public class manger : MonoBehaviour {
         musicbg(bg);
         windowBestcore.SetActive(false);
         // A nonzero saved value here means a game exists, so the continue button is shown.
-        int a = PlayerPrefs.GetInt("intOld[1]");
-        if (a != 0)
+        if (PlayerPrefs.GetInt("intOld[1]") != 0)
         {
             Continiugame.SetActive(true);
         }
