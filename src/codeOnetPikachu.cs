@@ -1936,19 +1936,19 @@ public class codeOnetPikachu : MonoBehaviour  {
 	}
 	
 	/// <summary>
-	/// Tiles to the left of each gap within its row shift one cell right. az holds the index of
-	/// each row's first cell, which is where the scan stops.
+	/// Tiles to the left of each gap within its row shift one cell right. rowEdge holds the
+	/// index of each row's first cell, which is where the scan stops.
 	/// </summary>
 	public void allRight(){
-		int Item2StY = firstItem.GetComponent<codeItem>().stY;
-		int Item1StY = lastItem.GetComponent<codeItem>().stY;
+		int firstStY = firstItem.GetComponent<codeItem>().stY;
+		int lastStY = lastItem.GetComponent<codeItem>().stY;
 		
-		int[] az = new int[2];
-		int firstIteminex = (Item2StY-1)*col;
-		int lastItemindex = (Item1StY-1)*col;
+		int[] rowEdge = new int[2];
+		int firstRowEdge = (firstStY-1)*col;
+		int lastRowEdge = (lastStY-1)*col;
 		
-		az[1] = Math.Max(firstIteminex,lastItemindex);
-		az[0] = Math.Min(firstIteminex,lastItemindex);
+		rowEdge[1] = Math.Max(firstRowEdge,lastRowEdge);
+		rowEdge[0] = Math.Min(firstRowEdge,lastRowEdge);
 		int max = col;
 		if(currentItem[0] > currentItem[1]){
 			max = currentItem[0];
@@ -1956,9 +1956,9 @@ public class codeOnetPikachu : MonoBehaviour  {
 			currentItem[1] = max;
 		}
 		for(int offset = 0;offset<=1;offset++){
-		  if(currentItem[offset] != az[offset])
+		  if(currentItem[offset] != rowEdge[offset])
           {
-			for(int i = currentItem[offset] -1 ;i >= az[offset] ;i--)
+			for(int i = currentItem[offset] -1 ;i >= rowEdge[offset] ;i--)
 			{
 				print("i="+i);
 				 if(stItem[i] != -1)
@@ -1967,8 +1967,8 @@ public class codeOnetPikachu : MonoBehaviour  {
 					stItem[i] =-1;
 			   }
 				
-					if(offset == 0 && i == az[0]){break;}
-					if(offset == 1 && i == az[1]){ return ; }
+					if(offset == 0 && i == rowEdge[0]){break;}
+					if(offset == 1 && i == rowEdge[1]){ return ; }
 			}
 		  }
 		}
@@ -1976,19 +1976,19 @@ public class codeOnetPikachu : MonoBehaviour  {
 	}
 	
 	/// <summary>
-	/// Tiles to the right of each gap within its row shift one cell left. az holds the index of
-	/// each row's last cell, (stY*col)-1.
+	/// Tiles to the right of each gap within its row shift one cell left. rowEdge holds the
+	/// index of each row's last cell, (stY*col)-1.
 	/// </summary>
 	public void allLeft(){
-		int Item2StY = firstItem.GetComponent<codeItem>().stY;
-		int Item1StY = lastItem.GetComponent<codeItem>().stY;
+		int firstStY = firstItem.GetComponent<codeItem>().stY;
+		int lastStY = lastItem.GetComponent<codeItem>().stY;
 		
-		int[] az = new int[2];
-		int firstIteminex = (Item2StY*col)-1;
-		int lastItemindex = (Item1StY*col)-1;
+		int[] rowEdge = new int[2];
+		int firstRowEdge = (firstStY*col)-1;
+		int lastRowEdge = (lastStY*col)-1;
 		
-		az[0] = Math.Max(firstIteminex,lastItemindex);
-		az[1] = Math.Min(firstIteminex,lastItemindex);
+		rowEdge[0] = Math.Max(firstRowEdge,lastRowEdge);
+		rowEdge[1] = Math.Min(firstRowEdge,lastRowEdge);
 		int max = col;
 		if(currentItem[1] > currentItem[0]){
 			max = currentItem[1];
@@ -1996,9 +1996,9 @@ public class codeOnetPikachu : MonoBehaviour  {
 			currentItem[0] = max;
 		}
 		for(int offset = 0;offset<=1;offset++){
-		  if(currentItem[offset] != az[offset])
+		  if(currentItem[offset] != rowEdge[offset])
           {
-			for(int i = currentItem[offset] +1 ;i <= az[offset] ;i++)
+			for(int i = currentItem[offset] +1 ;i <= rowEdge[offset] ;i++)
 			{
 				if(stItem[i] != -1)
                 {	 
@@ -2006,8 +2006,8 @@ public class codeOnetPikachu : MonoBehaviour  {
 					stItem[i] =-1;
 			   } 
 				
-					if(offset == 0 && i == az[0]){break;}
-					if(offset == 1 && i == az[1]){ return ; }
+					if(offset == 0 && i == rowEdge[0]){break;}
+					if(offset == 1 && i == rowEdge[1]){ return ; }
 			}
 		  }
 		}
@@ -2133,15 +2133,15 @@ public class codeOnetPikachu : MonoBehaviour  {
 		// In the right half (stX above col/2) tiles between the middle and the gap move one cell
 		// right; a gap at col/2+1 has nothing to move.
 		if(Item1StX > col/2 ){
-			int test = 0;
-			int test2 = 0;
+			int tileStX = 0;
+			int tileStY = 0;
 			for(int offset = 1 ; offset<= 2; offset ++){ 
-				if(offset == 1){ test = Item1StX;	test2 = Item1StY; if(Item1StX == col/2+1){continue;} }
-				if(offset == 2){ test = Item2StX;	test2 = Item2StY; if(Item2StX == col/2+1){return;} }
-				for(int i = (test - 1) ; i >= (col/2+1) ; i--){
-					if(stItem[((test2-1)*col) + i-1] != -1){
-						stItem[((test2-1)*col) + i] = stItem[((test2-1)*col) + i-1];
-						stItem[((test2-1)*col) + i-1] =-1;
+				if(offset == 1){ tileStX = Item1StX;	tileStY = Item1StY; if(Item1StX == col/2+1){continue;} }
+				if(offset == 2){ tileStX = Item2StX;	tileStY = Item2StY; if(Item2StX == col/2+1){return;} }
+				for(int i = (tileStX - 1) ; i >= (col/2+1) ; i--){
+					if(stItem[((tileStY-1)*col) + i-1] != -1){
+						stItem[((tileStY-1)*col) + i] = stItem[((tileStY-1)*col) + i-1];
+						stItem[((tileStY-1)*col) + i-1] =-1;
 					}
 				}
 			}
@@ -2151,15 +2151,15 @@ public class codeOnetPikachu : MonoBehaviour  {
         {
 		   for(int offset =  2 ; offset >= 1; offset --)
            {
-				int test = 0;
-				int test2 = 0;
-				if(offset == 1){ if(Item1StX == col/2){ return ; } test = Item1StX; test2 = Item1StY; }
-				if(offset == 2){ test = Item2StX; test2 = Item2StY;  if(Item2StX == col/2){continue;} }
-				for(int i = test + 1;i <= (col/2) ;i++){
-					if(stItem[((test2-1)*col) + i - 1] != -1)
+				int tileStX = 0;
+				int tileStY = 0;
+				if(offset == 1){ if(Item1StX == col/2){ return ; } tileStX = Item1StX; tileStY = Item1StY; }
+				if(offset == 2){ tileStX = Item2StX; tileStY = Item2StY;  if(Item2StX == col/2){continue;} }
+				for(int i = tileStX + 1;i <= (col/2) ;i++){
+					if(stItem[((tileStY-1)*col) + i - 1] != -1)
                     {
-						stItem[((test2-1)*col) + i-2] = stItem[((test2-1)*col) + i - 1];
-						stItem[((test2-1)*col) + i-1]=-1;
+						stItem[((tileStY-1)*col) + i-2] = stItem[((tileStY-1)*col) + i - 1];
+						stItem[((tileStY-1)*col) + i-1]=-1;
 					}
 				}
 			}
@@ -2212,14 +2212,14 @@ public class codeOnetPikachu : MonoBehaviour  {
 		
 		if(Item1StY > row/2 )
         {
-            int test = 0;
-			int test2 = 0;
+            int tileStX = 0;
+			int tileStY = 0;
 			for(int offset = 1 ; offset<= 2; offset ++)
             { 
 				if(offset == 1)
                 { 
-                    test = Item1StX;	
-                    test2 = Item1StY;
+                    tileStX = Item1StX;	
+                    tileStY = Item1StY;
                     if(Item1StY == row / 2 + 1)
                     {
                         continue;
@@ -2227,19 +2227,19 @@ public class codeOnetPikachu : MonoBehaviour  {
                 }
 				if(offset == 2)
                 { 
-                    test = Item2StX;	
-                    test2 = Item2StY; 
+                    tileStX = Item2StX;	
+                    tileStY = Item2StY; 
                     if(Item2StY == row / 2 + 1)
                     {
                         return;
                     } 
                 }
-                for(int i = (test2 - 1) ; i >= (row / 2) ; i--)
+                for(int i = (tileStY - 1) ; i >= (row / 2) ; i--)
                 {
-				    if(stItem[(i*col) + test-1] != -1)
+				    if(stItem[(i*col) + tileStX-1] != -1)
                     {
-					    stItem[((i+1)*col) + test - 1] = stItem[(i*col) + test - 1];
-					    stItem[(i*col) + test - 1] =-1;
+					    stItem[((i+1)*col) + tileStX - 1] = stItem[(i*col) + tileStX - 1];
+					    stItem[(i*col) + tileStX - 1] =-1;
 				    }
 			    }
 			}
@@ -2250,31 +2250,31 @@ public class codeOnetPikachu : MonoBehaviour  {
             print("vaoavo");
             for (int offset = 2; offset >= 1; offset--)
             {
-                int test = 0;
-                int test2 = 0;
+                int tileStX = 0;
+                int tileStY = 0;
                 if (offset == 1)
                 { 
                     if (Item1StY == row / 2)
                     {
                         return;
                     }
-                    test = Item1StX;
-                    test2 = Item1StY;
+                    tileStX = Item1StX;
+                    tileStY = Item1StY;
                 }
                 if (offset == 2)
                 {
-                    test = Item2StX; test2 = Item2StY;
+                    tileStX = Item2StX; tileStY = Item2StY;
                     if (Item2StY == row / 2)
                     {
                         continue;
                     }
                 }
-                for (int i = test2; i < (row / 2); i++)
+                for (int i = tileStY; i < (row / 2); i++)
                 {
-                    if (stItem[i * col + test - 1] != -1)
+                    if (stItem[i * col + tileStX - 1] != -1)
                     {
-                        stItem[((i - 1) * col) + test - 1] = stItem[(i * col) + test - 1];
-                        stItem[(i * col) + test - 1] = -1;
+                        stItem[((i - 1) * col) + tileStX - 1] = stItem[(i * col) + tileStX - 1];
+                        stItem[(i * col) + tileStX - 1] = -1;
                     }
                 }
             }
