@@ -2316,71 +2316,71 @@ public class codeOnetPikachu : MonoBehaviour  {
 	public void allBetween(){
 		
 		int[] between = new int[2];
-		int[] Item1StX = new int[2];
-		int[] Item1StY = new int[2];
+		int[] itemStX = new int[2];
+		int[] itemStY = new int[2];
 		
 		int limit = 0;
 		
 		
-		Item1StX[0] = firstItem.GetComponent<codeItem>().stX;
-		Item1StX[1] = lastItem.GetComponent<codeItem>().stX;
-		Item1StY[0] = firstItem.GetComponent<codeItem>().stY;
+		itemStX[0] = firstItem.GetComponent<codeItem>().stX;
+		itemStX[1] = lastItem.GetComponent<codeItem>().stX;
+		itemStY[0] = firstItem.GetComponent<codeItem>().stY;
 		
-		Item1StY[1] = lastItem.GetComponent<codeItem>().stY;
-		//Item1StY bang Item2Sty tru truong hop co hang
-		currentItem[0] = ((Item1StY[0]-1)*col) + Item1StX[0]-1;
-		currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1]-1;
+		itemStY[1] = lastItem.GetComponent<codeItem>().stY;
+		//itemStY[0] bang itemStY[1] tru truong hop co hang
+		currentItem[0] = ((itemStY[0]-1)*col) + itemStX[0]-1;
+		currentItem[1] = ((itemStY[1]-1)*col) + itemStX[1]-1;
 		//----------------------------------------------------------//
-		if((Item1StX[0] > col/2 && Item1StX[1] > col/2 && Item1StY[0] > row/2 && Item1StY[1] > row/2)||(Item1StX[0] > col/2 && Item1StX[1] > col/2 && Item1StY[0]<=row/2 && Item1StY[1] <= row/2)){
-			if(Item1StX[0] < Item1StX[1]){
-			int tempX = Item1StX[0];
-			int tempY = Item1StY[0];
+		if((itemStX[0] > col/2 && itemStX[1] > col/2 && itemStY[0] > row/2 && itemStY[1] > row/2)||(itemStX[0] > col/2 && itemStX[1] > col/2 && itemStY[0]<=row/2 && itemStY[1] <= row/2)){
+			if(itemStX[0] < itemStX[1]){
+			int tempX = itemStX[0];
+			int tempY = itemStY[0];
 			
-			Item1StX[0] = Item1StX[1];
-			Item1StY[0] = Item1StY[1];
+			itemStX[0] = itemStX[1];
+			itemStY[0] = itemStY[1];
 			
-			Item1StX[1] = tempX;
-			Item1StY[1] = tempY;	
-			currentItem[0] = ((Item1StY[0]-1)*col) + Item1StX[0]-1;
-		    currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1]-1;
+			itemStX[1] = tempX;
+			itemStY[1] = tempY;	
+			currentItem[0] = ((itemStY[0]-1)*col) + itemStX[0]-1;
+		    currentItem[1] = ((itemStY[1]-1)*col) + itemStX[1]-1;
 			}
 		}
-		if((Item1StX[0] <= col/2 && Item1StX[1] <= col/2 && Item1StY[0] > row/2 && Item1StY[1] > row/2 )|| (Item1StX[0] <= col/2 && Item1StX[1] <= col/2 && Item1StY[0] <= row/2 && Item1StY[1] <= row/2)){
-			if(Item1StX[0] > Item1StX[1]){
-			int tempX = Item1StX[0];
-			int tempY = Item1StY[0];
+		if((itemStX[0] <= col/2 && itemStX[1] <= col/2 && itemStY[0] > row/2 && itemStY[1] > row/2 )|| (itemStX[0] <= col/2 && itemStX[1] <= col/2 && itemStY[0] <= row/2 && itemStY[1] <= row/2)){
+			if(itemStX[0] > itemStX[1]){
+			int tempX = itemStX[0];
+			int tempY = itemStY[0];
 			
-			Item1StX[0] = Item1StX[1];
-			Item1StY[0] = Item1StY[1];
+			itemStX[0] = itemStX[1];
+			itemStY[0] = itemStY[1];
 			
-			Item1StX[1] = tempX;
-			Item1StY[1] = tempY;
-			currentItem[0] = ((Item1StY[0]-1)*col) + Item1StX[0]-1;
-		    currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1]-1;	
+			itemStX[1] = tempX;
+			itemStY[1] = tempY;
+			currentItem[0] = ((itemStY[0]-1)*col) + itemStX[0]-1;
+		    currentItem[1] = ((itemStY[1]-1)*col) + itemStX[1]-1;	
 			}
 			
 		}
 		//----------------------- end of change ----------------------//
 		for(int offset = 0;offset <= 1 ; offset ++){
-			if((Item1StX[offset] > col/2 && Item1StY[offset] > row/2)|| (Item1StX[offset] > col/2  && Item1StY[offset] <= row/2)){
-				if(Item1StX[offset] == col){ between[offset] = currentItem[offset]; print("a=  "+between[offset]);  if(offset == 1){goto Loop;} if(offset == 0){continue;}  }
+			if((itemStX[offset] > col/2 && itemStY[offset] > row/2)|| (itemStX[offset] > col/2  && itemStY[offset] <= row/2)){
+				if(itemStX[offset] == col){ between[offset] = currentItem[offset]; print("a=  "+between[offset]);  if(offset == 1){goto Loop;} if(offset == 0){continue;}  }
 
-				for(int index = currentItem[offset] + 1;index <= (Item1StY[offset]*col)-1;index ++){
+				for(int index = currentItem[offset] + 1;index <= (itemStY[offset]*col)-1;index ++){
 					if(stItem[index] != -1){
 						stItem[index-1] = stItem[index];
 						stItem[index] = -1;
 					}else if(stItem[index] == -1){ print("i="+index); between[offset] = index-1; print("b=  "+between[offset]);  if(offset == 0){break;} if(offset == 1){goto Loop;} }
-					if(index == (Item1StY[offset]*col)-1){ between[offset] = (Item1StY[offset]*col) - 1; print("c=  "+between[offset]);  if(offset == 0){break;} if(offset == 1){goto Loop;} }
+					if(index == (itemStY[offset]*col)-1){ between[offset] = (itemStY[offset]*col) - 1; print("c=  "+between[offset]);  if(offset == 0){break;} if(offset == 1){goto Loop;} }
 				}
 				continue;
-			}else if( (Item1StX[offset] <= col/2 && Item1StY[offset] > row/2) || (Item1StX[offset] <= col/2 && Item1StY[offset] <= row/2)){
-				if(Item1StX[offset] == 1){ between[offset] = currentItem[offset]; print("d=  "+between[offset]); if(offset == 0){continue;}  if(offset == 1){goto Loop;} }
-				for(int index = currentItem[offset] - 1;index >= (( Item1StY[offset] - 1)*col);index --){
+			}else if( (itemStX[offset] <= col/2 && itemStY[offset] > row/2) || (itemStX[offset] <= col/2 && itemStY[offset] <= row/2)){
+				if(itemStX[offset] == 1){ between[offset] = currentItem[offset]; print("d=  "+between[offset]); if(offset == 0){continue;}  if(offset == 1){goto Loop;} }
+				for(int index = currentItem[offset] - 1;index >= (( itemStY[offset] - 1)*col);index --){
 					if(stItem[index] != -1){
 						stItem[index+1] = stItem[index];
 						stItem[index] = -1;
 					}else if(stItem[index] == -1){ print("lol"+index); between[offset] = index+1; print("e=  "+between[offset]);  if(offset == 0){break;} if(offset == 1){goto Loop;} }
-					if(index == (( Item1StY[offset] - 1)*col)){ between[offset] = (( Item1StY[offset] - 1)*col); print("f=  "+between[offset]);  if(offset == 0){break;} if(offset == 1){goto Loop;} }
+					if(index == (( itemStY[offset] - 1)*col)){ between[offset] = (( itemStY[offset] - 1)*col); print("f=  "+between[offset]);  if(offset == 0){break;} if(offset == 1){goto Loop;} }
 				}
 				continue;
 			}
@@ -2438,72 +2438,72 @@ public class codeOnetPikachu : MonoBehaviour  {
 	public void allOutbetween(){
 		
 		int[] between = new int[2];
-		int[] Item1StX = new int[2];
-		int[] Item1StY = new int[2];
+		int[] itemStX = new int[2];
+		int[] itemStY = new int[2];
 		
 		int limit = 0;
 		
 		
-		Item1StX[0] = firstItem.GetComponent<codeItem>().stX;
-		Item1StX[1] = lastItem.GetComponent<codeItem>().stX;
-		Item1StY[0] = firstItem.GetComponent<codeItem>().stY;
+		itemStX[0] = firstItem.GetComponent<codeItem>().stX;
+		itemStX[1] = lastItem.GetComponent<codeItem>().stX;
+		itemStY[0] = firstItem.GetComponent<codeItem>().stY;
 		
-		Item1StY[1] = lastItem.GetComponent<codeItem>().stY;
-		//Item1StY bang Item2Sty tru truong hop co hang
-		currentItem[0] = ((Item1StY[0]-1)*col) + Item1StX[0]-1;
-		currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1]-1;
+		itemStY[1] = lastItem.GetComponent<codeItem>().stY;
+		//itemStY[0] bang itemStY[1] tru truong hop co hang
+		currentItem[0] = ((itemStY[0]-1)*col) + itemStX[0]-1;
+		currentItem[1] = ((itemStY[1]-1)*col) + itemStX[1]-1;
 		//----------------------------------------------------------//
-		if((Item1StX[0] > col/2 && Item1StX[1] > col/2 && Item1StY[0] > row/2 && Item1StY[1] > row/2)||(Item1StX[0] > col/2 && Item1StX[1] > col/2 && Item1StY[0]<=row/2 && Item1StY[1] <= row/2)){
-			if(Item1StX[0] > Item1StX[1]){
-			int tempX = Item1StX[0];
-			int tempY = Item1StY[0];
+		if((itemStX[0] > col/2 && itemStX[1] > col/2 && itemStY[0] > row/2 && itemStY[1] > row/2)||(itemStX[0] > col/2 && itemStX[1] > col/2 && itemStY[0]<=row/2 && itemStY[1] <= row/2)){
+			if(itemStX[0] > itemStX[1]){
+			int tempX = itemStX[0];
+			int tempY = itemStY[0];
 			
-			Item1StX[0] = Item1StX[1];
-			Item1StY[0] = Item1StY[1];
+			itemStX[0] = itemStX[1];
+			itemStY[0] = itemStY[1];
 			
-			Item1StX[1] = tempX;
-			Item1StY[1] = tempY;	
-			currentItem[0] = ((Item1StY[0]-1)*col) + Item1StX[0]-1;
-		    currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1]-1;
+			itemStX[1] = tempX;
+			itemStY[1] = tempY;	
+			currentItem[0] = ((itemStY[0]-1)*col) + itemStX[0]-1;
+		    currentItem[1] = ((itemStY[1]-1)*col) + itemStX[1]-1;
 			}
 		}
-		if((Item1StX[0] <= col/2 && Item1StX[1] <= col/2 && Item1StY[0] > row/2 && Item1StY[1] > row/2 )|| (Item1StX[0] <= col/2 && Item1StX[1] <= col/2 && Item1StY[0] <= row/2 && Item1StY[1] <= row/2)){
-			if(Item1StX[0] <  Item1StX[1]){
-			int tempX = Item1StX[0];
-			int tempY = Item1StY[0];
+		if((itemStX[0] <= col/2 && itemStX[1] <= col/2 && itemStY[0] > row/2 && itemStY[1] > row/2 )|| (itemStX[0] <= col/2 && itemStX[1] <= col/2 && itemStY[0] <= row/2 && itemStY[1] <= row/2)){
+			if(itemStX[0] <  itemStX[1]){
+			int tempX = itemStX[0];
+			int tempY = itemStY[0];
 			
-			Item1StX[0] = Item1StX[1];
-			Item1StY[0] = Item1StY[1];
+			itemStX[0] = itemStX[1];
+			itemStY[0] = itemStY[1];
 			
-			Item1StX[1] = tempX;
-			Item1StY[1] = tempY;
-			currentItem[0] = ((Item1StY[0]-1)*col) + Item1StX[0]-1;
-		    currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1]-1;	
+			itemStX[1] = tempX;
+			itemStY[1] = tempY;
+			currentItem[0] = ((itemStY[0]-1)*col) + itemStX[0]-1;
+		    currentItem[1] = ((itemStY[1]-1)*col) + itemStX[1]-1;	
 			}
 			
 		}
 		//----------------------- end of change ----------------------//
 		for(int offset = 0;offset <= 1 ; offset ++){
-			if((Item1StX[offset] > col/2 && Item1StY[offset] > row/2)|| (Item1StX[offset] > col/2  && Item1StY[offset] <= row/2)){
-				if(Item1StX[offset] == col/2+1){ between[offset] = currentItem[offset]; print("a=  "+between[offset]);  if(offset == 1){goto Loop;} if(offset == 0){continue;}  }
+			if((itemStX[offset] > col/2 && itemStY[offset] > row/2)|| (itemStX[offset] > col/2  && itemStY[offset] <= row/2)){
+				if(itemStX[offset] == col/2+1){ between[offset] = currentItem[offset]; print("a=  "+between[offset]);  if(offset == 1){goto Loop;} if(offset == 0){continue;}  }
 
-				for(int index = currentItem[offset] - 1;index >= ((Item1StY[offset]-1)*col) + col/2;index --){
+				for(int index = currentItem[offset] - 1;index >= ((itemStY[offset]-1)*col) + col/2;index --){
 					if(stItem[index] != -1){
 						stItem[index+1] = stItem[index];
 						stItem[index] = -1;
 					}else if(stItem[index] == -1){ print("i="+index); between[offset] = index+1; print("b=  "+between[offset]);  if(offset == 0){break;} if(offset == 1){goto Loop;} }
-					if(index == ((Item1StY[offset]-1)*col) + col/2){ between[offset] = ((Item1StY[offset]-1)*col) + col/2; print("c=  "+between[offset]);  if(offset == 0){break;} if(offset == 1){goto Loop;} }
+					if(index == ((itemStY[offset]-1)*col) + col/2){ between[offset] = ((itemStY[offset]-1)*col) + col/2; print("c=  "+between[offset]);  if(offset == 0){break;} if(offset == 1){goto Loop;} }
 				}
 				continue;
-			}else if( (Item1StX[offset] <= col/2 && Item1StY[offset] > row/2) || (Item1StX[offset] <= col/2 && Item1StY[offset] <= row/2)){
-				if(Item1StX[offset] == col/2){ between[offset] = currentItem[offset]; print("d=  "+between[offset]); if(offset == 0){continue;}  if(offset == 1){goto Loop;} }
+			}else if( (itemStX[offset] <= col/2 && itemStY[offset] > row/2) || (itemStX[offset] <= col/2 && itemStY[offset] <= row/2)){
+				if(itemStX[offset] == col/2){ between[offset] = currentItem[offset]; print("d=  "+between[offset]); if(offset == 0){continue;}  if(offset == 1){goto Loop;} }
 				
-				for(int index = currentItem[offset] + 1;index <= ((Item1StY[offset]-1)*col)+col/2-1 ;index ++){
+				for(int index = currentItem[offset] + 1;index <= ((itemStY[offset]-1)*col)+col/2-1 ;index ++){
 					if(stItem[index] != -1){
 						stItem[index-1] = stItem[index];
 						stItem[index] = -1;
 					}else if(stItem[index] == -1){ print("lol"+index); between[offset] = index-1; print("e=  "+between[offset]);  if(offset == 0){break;} if(offset == 1){goto Loop;} }
-					if(index == ((Item1StY[offset]-1)*col)+col/2-1){ between[offset] = ((Item1StY[offset]-1)*col)+col/2-1; print("f=  "+between[offset]);  if(offset == 0){break;} if(offset == 1){goto Loop;} }
+					if(index == ((itemStY[offset]-1)*col)+col/2-1){ between[offset] = ((itemStY[offset]-1)*col)+col/2-1; print("f=  "+between[offset]);  if(offset == 0){break;} if(offset == 1){goto Loop;} }
 				}
 				continue;
 			}
@@ -2558,16 +2558,16 @@ public class codeOnetPikachu : MonoBehaviour  {
 	public void halfUpgoRightDowngoLeft(){
 		int limit = 0 ;
 		
-		int[] Item1StX = new int[2];
-		int[] Item1StY = new int[2];
+		int[] itemStX = new int[2];
+		int[] itemStY = new int[2];
 		
-		Item1StX[0] = firstItem.GetComponent<codeItem>().stX;
-		Item1StX[1] = lastItem.GetComponent<codeItem>().stX;
-		Item1StY[0] = firstItem.GetComponent<codeItem>().stY;
-		Item1StY[1] = lastItem.GetComponent<codeItem>().stY;
+		itemStX[0] = firstItem.GetComponent<codeItem>().stX;
+		itemStX[1] = lastItem.GetComponent<codeItem>().stX;
+		itemStY[0] = firstItem.GetComponent<codeItem>().stY;
+		itemStY[1] = lastItem.GetComponent<codeItem>().stY;
 		
-		currentItem[0] = ((Item1StY[0]-1)*col) + Item1StX[0] - 1;
-		currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1] - 1;
+		currentItem[0] = ((itemStY[0]-1)*col) + itemStX[0] - 1;
+		currentItem[1] = ((itemStY[1]-1)*col) + itemStX[1] - 1;
 		
 		if(row%2 == 0){
 		    limit = totalItem/2;
@@ -2578,41 +2578,41 @@ public class codeOnetPikachu : MonoBehaviour  {
         for (int offset = 0; offset <= 1; offset++)
         {
 			if(currentItem[offset] >= limit ){ 
-				if((currentItem[0] >= limit) == (currentItem[1] >= limit) && Item1StX[0] > Item1StX[1]){
-				Item1StX[1] = firstItem.GetComponent<codeItem>().stX;
-				Item1StX[0] = lastItem.GetComponent<codeItem>().stX;
-				Item1StY[1] = firstItem.GetComponent<codeItem>().stY;
-				Item1StY[0] = lastItem.GetComponent<codeItem>().stY;
+				if((currentItem[0] >= limit) == (currentItem[1] >= limit) && itemStX[0] > itemStX[1]){
+				itemStX[1] = firstItem.GetComponent<codeItem>().stX;
+				itemStX[0] = lastItem.GetComponent<codeItem>().stX;
+				itemStY[1] = firstItem.GetComponent<codeItem>().stY;
+				itemStY[0] = lastItem.GetComponent<codeItem>().stY;
 					 
-				currentItem[0] = ((Item1StY[0]-1)*col) + Item1StX[0] - 1;
-				currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1] - 1;
+				currentItem[0] = ((itemStY[0]-1)*col) + itemStX[0] - 1;
+				currentItem[1] = ((itemStY[1]-1)*col) + itemStX[1] - 1;
 				}
 				
-				for(int i = currentItem[offset] - 1 ; i>= ((Item1StY[offset]-1)*col)+0 ; i--){
+				for(int i = currentItem[offset] - 1 ; i>= ((itemStY[offset]-1)*col)+0 ; i--){
 					if(stItem[i] == -1){ break; }
 					if(stItem[i] != -1){
 						stItem[i+1] = stItem[i];
 						stItem[i] = -1;
 					}
-					if(i == ((Item1StY[offset]-1)*col) + 0){ break; }
+					if(i == ((itemStY[offset]-1)*col) + 0){ break; }
 				}
 			}else {
-				if((currentItem[0] >= limit) == (currentItem[1] >= limit) && Item1StX[1] > Item1StX[0]){
-				Item1StX[0] = firstItem.GetComponent<codeItem>().stX;
-				Item1StX[1] = lastItem.GetComponent<codeItem>().stX;
-				Item1StY[0] = firstItem.GetComponent<codeItem>().stY;
-				Item1StY[1] = lastItem.GetComponent<codeItem>().stY;
+				if((currentItem[0] >= limit) == (currentItem[1] >= limit) && itemStX[1] > itemStX[0]){
+				itemStX[0] = firstItem.GetComponent<codeItem>().stX;
+				itemStX[1] = lastItem.GetComponent<codeItem>().stX;
+				itemStY[0] = firstItem.GetComponent<codeItem>().stY;
+				itemStY[1] = lastItem.GetComponent<codeItem>().stY;
 					 
-				currentItem[0] = ((Item1StY[0]-1)*col) + Item1StX[0] - 1;
-				currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1] - 1;
+				currentItem[0] = ((itemStY[0]-1)*col) + itemStX[0] - 1;
+				currentItem[1] = ((itemStY[1]-1)*col) + itemStX[1] - 1;
 				}
-				for(int i = currentItem[offset] + 1 ; i<= ((Item1StY[offset])*col)-1 ; i++){
+				for(int i = currentItem[offset] + 1 ; i<= ((itemStY[offset])*col)-1 ; i++){
 					if(stItem[i] == -1){ break; }
 					if(stItem[i] != -1){
 						stItem[i-1] = stItem[i];
 						 stItem[i] = -1;
 					}
-					if(i == ((Item1StY[offset])*col)-1){ break; }
+					if(i == ((itemStY[offset])*col)-1){ break; }
 				}
 			}
 		}
@@ -2624,16 +2624,16 @@ public class codeOnetPikachu : MonoBehaviour  {
 	public void halfUpgoLeftDowngoRight(){
 	int limit = 0 ;
 		
-		int[] Item1StX = new int[2];
-		int[] Item1StY = new int[2];
+		int[] itemStX = new int[2];
+		int[] itemStY = new int[2];
 		
-		Item1StX[0] = firstItem.GetComponent<codeItem>().stX;
-		Item1StX[1] = lastItem.GetComponent<codeItem>().stX;
-		Item1StY[0] = firstItem.GetComponent<codeItem>().stY;
-		Item1StY[1] = lastItem.GetComponent<codeItem>().stY;
+		itemStX[0] = firstItem.GetComponent<codeItem>().stX;
+		itemStX[1] = lastItem.GetComponent<codeItem>().stX;
+		itemStY[0] = firstItem.GetComponent<codeItem>().stY;
+		itemStY[1] = lastItem.GetComponent<codeItem>().stY;
 		
-		currentItem[0] = ((Item1StY[0]-1)*col) + Item1StX[0] - 1;
-		currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1] - 1;
+		currentItem[0] = ((itemStY[0]-1)*col) + itemStX[0] - 1;
+		currentItem[1] = ((itemStY[1]-1)*col) + itemStX[1] - 1;
 		
 		if(row%2 == 0){
 		    limit = totalItem/2;
@@ -2644,41 +2644,41 @@ public class codeOnetPikachu : MonoBehaviour  {
         for (int offset = 0; offset <= 1; offset++)
         {
 			if(currentItem[offset] >= limit ){ 
-				if((currentItem[0] >= limit) == (currentItem[1] >= limit) && Item1StX[0] < Item1StX[1]){
-				Item1StX[1] = firstItem.GetComponent<codeItem>().stX;
-				Item1StX[0] = lastItem.GetComponent<codeItem>().stX;
-				Item1StY[1] = firstItem.GetComponent<codeItem>().stY;
-				Item1StY[0] = lastItem.GetComponent<codeItem>().stY;
+				if((currentItem[0] >= limit) == (currentItem[1] >= limit) && itemStX[0] < itemStX[1]){
+				itemStX[1] = firstItem.GetComponent<codeItem>().stX;
+				itemStX[0] = lastItem.GetComponent<codeItem>().stX;
+				itemStY[1] = firstItem.GetComponent<codeItem>().stY;
+				itemStY[0] = lastItem.GetComponent<codeItem>().stY;
 					 
-				currentItem[0] = ((Item1StY[0]-1)*col) + Item1StX[0] - 1;
-				currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1] - 1;
+				currentItem[0] = ((itemStY[0]-1)*col) + itemStX[0] - 1;
+				currentItem[1] = ((itemStY[1]-1)*col) + itemStX[1] - 1;
 				}
 				
-				for(int i = currentItem[offset] + 1 ; i < ((Item1StY[offset])*col) ; i++){
+				for(int i = currentItem[offset] + 1 ; i < ((itemStY[offset])*col) ; i++){
 					if(stItem[i] == -1){ break; }
 					if(stItem[i] != -1){
 						stItem[i-1] = stItem[i];
 						stItem[i] = -1;
 					}
-					if(i == ((Item1StY[offset])*col) - 1){ break; }
+					if(i == ((itemStY[offset])*col) - 1){ break; }
 				}
 			}else {
-				if((currentItem[0] >= limit) == (currentItem[1] >= limit) && Item1StX[1] < Item1StX[0]){
-				Item1StX[0] = firstItem.GetComponent<codeItem>().stX;
-				Item1StX[1] = lastItem.GetComponent<codeItem>().stX;
-				Item1StY[0] = firstItem.GetComponent<codeItem>().stY;
-				Item1StY[1] = lastItem.GetComponent<codeItem>().stY;
+				if((currentItem[0] >= limit) == (currentItem[1] >= limit) && itemStX[1] < itemStX[0]){
+				itemStX[0] = firstItem.GetComponent<codeItem>().stX;
+				itemStX[1] = lastItem.GetComponent<codeItem>().stX;
+				itemStY[0] = firstItem.GetComponent<codeItem>().stY;
+				itemStY[1] = lastItem.GetComponent<codeItem>().stY;
 					 
-				currentItem[0] = ((Item1StY[0]-1)*col) + Item1StX[0] - 1;
-				currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1] - 1;
+				currentItem[0] = ((itemStY[0]-1)*col) + itemStX[0] - 1;
+				currentItem[1] = ((itemStY[1]-1)*col) + itemStX[1] - 1;
 				}
-				for(int i = currentItem[offset] - 1 ; i >= ((Item1StY[offset]-1)*col) ; i--){
+				for(int i = currentItem[offset] - 1 ; i >= ((itemStY[offset]-1)*col) ; i--){
 					if(stItem[i] == -1){ break; }
 					if(stItem[i] != -1){
 						stItem[i+1] = stItem[i];
 						 stItem[i] = -1;
 					}
-					if(i == ((Item1StY[offset]-1)*col) - 1){ break; }
+					if(i == ((itemStY[offset]-1)*col) - 1){ break; }
 				}
 			}
 		}
@@ -2690,19 +2690,19 @@ public class codeOnetPikachu : MonoBehaviour  {
 	/// ones. Each shift stops at the first empty cell.
 	/// </summary>
 	public void halfRightUPLeftDown(){
-		int[] Item1StX = new int[2];
-		int[] Item1StY = new int[2];
+		int[] itemStX = new int[2];
+		int[] itemStY = new int[2];
 		
-		Item1StX[0] = firstItem.GetComponent<codeItem>().stX;
-		Item1StX[1] = lastItem.GetComponent<codeItem>().stX;
-		Item1StY[0] = firstItem.GetComponent<codeItem>().stY;
-		Item1StY[1] = lastItem.GetComponent<codeItem>().stY;
+		itemStX[0] = firstItem.GetComponent<codeItem>().stX;
+		itemStX[1] = lastItem.GetComponent<codeItem>().stX;
+		itemStY[0] = firstItem.GetComponent<codeItem>().stY;
+		itemStY[1] = lastItem.GetComponent<codeItem>().stY;
 		
-		currentItem[0] = ((Item1StY[0]-1)*col) + Item1StX[0] - 1;
-		currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1] - 1;
+		currentItem[0] = ((itemStY[0]-1)*col) + itemStX[0] - 1;
+		currentItem[1] = ((itemStY[1]-1)*col) + itemStX[1] - 1;
         for (int offset = 0; offset <= 1; offset++)
         {
-			if((Item1StX[0] > col/2 && Item1StX[1] > col/2 && Item1StY[0] > row/2 && Item1StY[1] > row/2)||(Item1StX[0] > col/2 && Item1StX[1] > col/2 && Item1StY[0]<=row/2 && Item1StY[1] <= row/2)){
+			if((itemStX[0] > col/2 && itemStX[1] > col/2 && itemStY[0] > row/2 && itemStY[1] > row/2)||(itemStX[0] > col/2 && itemStX[1] > col/2 && itemStY[0]<=row/2 && itemStY[1] <= row/2)){
 				if(currentItem[0] > currentItem[1]){
 				int tempp  = currentItem[0];
 				currentItem[0] = currentItem[1];
@@ -2710,14 +2710,14 @@ public class codeOnetPikachu : MonoBehaviour  {
 				}
 			}
 			
-			if(Item1StX[0] <= col/2 && Item1StX[1] <= col/2 && currentItem[0] < currentItem[1])
+			if(itemStX[0] <= col/2 && itemStX[1] <= col/2 && currentItem[0] < currentItem[1])
             {
 				int tempp  = currentItem[0];
 				currentItem[0] = currentItem[1];
 				currentItem[1] = tempp;
 			}
 			
-			if(Item1StX[offset] > col/2){
+			if(itemStX[offset] > col/2){
 				for(int i = currentItem[offset] - col; i>=0 ; i-=col  ){
 					if(stItem[i] == -1){ break;}
 					if(stItem[i] != -1){
@@ -2727,7 +2727,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 					if(i <= col -1 ){ break ;}
 				}
 			}
-			if(Item1StX[offset] <= col/2){
+			if(itemStX[offset] <= col/2){
 				for(int i = currentItem[offset] + col; i<= totalItem-1 ; i+=col){
 					if(stItem[i] == -1){ break;}
 					if(stItem[i] != -1){
@@ -2744,25 +2744,25 @@ public class codeOnetPikachu : MonoBehaviour  {
 	/// This is the mirror of halfRightUPLeftDown, with the vertical directions swapped per half.
 	/// </summary>
 	public void halfRightDownLeftUp(){
-		int[] Item1StX = new int[2];
-		int[] Item1StY = new int[2];
+		int[] itemStX = new int[2];
+		int[] itemStY = new int[2];
 		
-		Item1StX[0] = firstItem.GetComponent<codeItem>().stX;
-		Item1StX[1] = lastItem.GetComponent<codeItem>().stX;
-		Item1StY[0] = firstItem.GetComponent<codeItem>().stY;
-		Item1StY[1] = lastItem.GetComponent<codeItem>().stY;
+		itemStX[0] = firstItem.GetComponent<codeItem>().stX;
+		itemStX[1] = lastItem.GetComponent<codeItem>().stX;
+		itemStY[0] = firstItem.GetComponent<codeItem>().stY;
+		itemStY[1] = lastItem.GetComponent<codeItem>().stY;
 		
-		currentItem[0] = ((Item1StY[0]-1)*col) + Item1StX[0] - 1;
-		currentItem[1] = ((Item1StY[1]-1)*col) + Item1StX[1] - 1;
+		currentItem[0] = ((itemStY[0]-1)*col) + itemStX[0] - 1;
+		currentItem[1] = ((itemStY[1]-1)*col) + itemStX[1] - 1;
         for (int offset = 0; offset <= 1; offset++)
         {
-			if(Item1StX[0] > col/2 && Item1StX[1] > col/2 && currentItem[0] < currentItem[1])
+			if(itemStX[0] > col/2 && itemStX[1] > col/2 && currentItem[0] < currentItem[1])
             {
 				int tempp  = currentItem[0];
 				currentItem[0] = currentItem[1];
 				currentItem[1] = tempp;
 			}
-			if((Item1StX[0] <= col/2 && Item1StX[1] <= col/2 && Item1StY[0] > row/2 && Item1StY[1] > row/2)||(Item1StX[0] <= col/2 && Item1StX[1] <= col/2 && Item1StY[0]<=row/2 && Item1StY[1] <= row/2)){
+			if((itemStX[0] <= col/2 && itemStX[1] <= col/2 && itemStY[0] > row/2 && itemStY[1] > row/2)||(itemStX[0] <= col/2 && itemStX[1] <= col/2 && itemStY[0]<=row/2 && itemStY[1] <= row/2)){
 				if(currentItem[0] > currentItem[1]){
 				int tempp  = currentItem[0];
 				currentItem[0] = currentItem[1];
@@ -2770,7 +2770,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 				}
 			}
 			
-			if(Item1StX[offset] > col/2){
+			if(itemStX[offset] > col/2){
 				for(int i = currentItem[offset] + col; i<= totalItem-1 ; i+=col){
 					if(stItem[i] == -1){ break;}
 					if(stItem[i] != -1){
@@ -2780,7 +2780,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 					if(i >= totalItem - col){ break ;}
 				}
 			}
-			if(Item1StX[offset] <= col/2){
+			if(itemStX[offset] <= col/2){
 				for(int i = currentItem[offset] - col; i >=0 ; i-=col  ){
 					if(stItem[i] == -1){ break;}
 					if(stItem[i] != -1){
