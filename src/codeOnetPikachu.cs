@@ -29,7 +29,7 @@ public class codeOnetPikachu : MonoBehaviour  {
     public GameObject Line;
     public Vector2[] posLine ;
     public Vector2[] pointDraw;
-    private int n;
+    private int segmentCount;
     public bool goon = false;
     public bool find2icon = false;
     public UILabel gold;
@@ -961,10 +961,10 @@ public class codeOnetPikachu : MonoBehaviour  {
 			Loop: // vong lap chinh
 			if(offset == Xmax && Ymin == Ymax)
             {
-				n = 1;
+				segmentCount = 1;
                 // A matching path only removes the tiles when desTroy is set and no new map is
                 // being built. When help() probes for a possible pair, desTroy is false, so the
-                // search only records n and returns.
+                // search only records segmentCount and returns.
                 if (!newmap && desTroy)
                 {
                     posLine[0] = firstItem.transform.localPosition;
@@ -981,7 +981,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 			//--------------------- offset-- -------------------//
 			for(int offset2 = Ymin+1 ; offset2 <= Ymax ;offset2++){
 				if(offset2 == Ymax && offset ==Xmax){
-					n= 2;
+					segmentCount= 2;
                             if (!newmap && desTroy)
                             {
                                 posLine[0] = firstItem.transform.localPosition;
@@ -1004,7 +1004,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 				if(offset2 == Ymax){
 					for(int offset3 = offset ; offset3<= Xmax; offset3++){
 						if(offset3 == Xmax && offset2 == Ymax){
-							n=3;
+							segmentCount=3;
                                 if (!newmap && desTroy)
                                 {
                                     posLine[0] = firstItem.transform.localPosition;
@@ -1079,7 +1079,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 			Loop:
 			if(offset == Ymax && firstStX == laststx)
             {
-				n= 1;
+				segmentCount= 1;
                 if (!newmap && desTroy)
                 {
                     posLine[0] = firstItem.transform.localPosition;
@@ -1099,7 +1099,7 @@ public class codeOnetPikachu : MonoBehaviour  {
                 {
 					if(offset == Ymax && offset2 == Xmax)
                     {
-						n = 2;
+						segmentCount = 2;
                             if (!newmap && desTroy)
                             {
                                 posLine[0] = firstItem.transform.localPosition;
@@ -1131,7 +1131,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 							
 						    if(offset2 == Xmax && offset3 == Ymax)
 							{
-								n = 3;
+								segmentCount = 3;
                                     if (!newmap && desTroy)
                                     {
                                         posLine[0] = firstItem.transform.localPosition;
@@ -1196,7 +1196,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 					for(int offset2 = Xmin;offset2<= Xmax;offset2++){
 						if(offset2==Xmax)
                         {
-							n = 2;
+							segmentCount = 2;
                                 if (!newmap && desTroy)
                                 {
                                     posLine[0] = firstItem.transform.localPosition;
@@ -1251,7 +1251,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 		// edge, so the path is accepted without scanning.
 		if(firstStX == lastStX && firstStX == col )
         {
-			n=3;
+			segmentCount=3;
                 if (!newmap && desTroy)
                 {
                     posLine[0] = firstItem.transform.localPosition;
@@ -1276,7 +1276,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 				for(int offset2 = col;offset2 >= Xmax  ;offset2--)
                 {
 					if(offset2 == Xmax){ 
-						n = 3;
+						segmentCount = 3;
                             if (!newmap && desTroy)
                             {
                                 posLine[0] = firstItem.transform.localPosition;
@@ -1301,7 +1301,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 				if(offset2==Ymax){
 					for(int offset3 = offset;offset3 >= Xmax; offset3-- ){
 						if(offset3 == Xmax){
-							n=3;
+							segmentCount=3;
                                 if (!newmap && desTroy)
                                 {
                                     posLine[0] = firstItem.transform.localPosition;
@@ -1356,7 +1356,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 			// without scanning.
 			if(firstStX == lastStX && firstStX== 1)
             {
-				n= 3;
+				segmentCount= 3;
 					
                     if (!newmap && desTroy)
                     {
@@ -1383,7 +1383,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 					for(int offset2 = 1;offset2 <= Xmax;offset2 ++)
                     {
 						if(offset2 == Xmax){ 
-							n = 3;
+							segmentCount = 3;
                             if (!newmap && desTroy)
                             {
                                 posLine[0] = firstItem.transform.localPosition;
@@ -1408,7 +1408,7 @@ public class codeOnetPikachu : MonoBehaviour  {
                 {
 					for(int offset3 = offset;offset3 <= Xmax; offset3++ ){
 						if(offset3 == Xmax){
-							n=3;
+							segmentCount=3;
                                 if (!newmap && desTroy)
                                 {
                                     posLine[0] = firstItem.transform.localPosition;
@@ -1471,7 +1471,7 @@ public class codeOnetPikachu : MonoBehaviour  {
                     {
 						if(offset2 == Ymax)
                         {
-							n = 3;
+							segmentCount = 3;
                                 posLine[0] = firstItem.transform.localPosition;
                                 if (!newmap && desTroy)
                                 {
@@ -1501,7 +1501,7 @@ public class codeOnetPikachu : MonoBehaviour  {
                         {
 							if(offset3 == Ymax)
                             {
-								n=3;
+								segmentCount=3;
                                     if (!newmap && desTroy)
                                     {
                                         posLine[0] = firstItem.transform.localPosition;
@@ -1563,7 +1563,7 @@ public class codeOnetPikachu : MonoBehaviour  {
                     {
 						if(offset2 == Ymax)
                         {
-							n = 3;
+							segmentCount = 3;
                                 if (!newmap && desTroy)
                                 {
                                     posLine[0] = firstItem.transform.localPosition;
@@ -1593,7 +1593,7 @@ public class codeOnetPikachu : MonoBehaviour  {
                         {
 							if(offset3 == Ymax)
                             {
-								n=3;
+								segmentCount=3;
                                     if (!newmap && desTroy)
                                     {
                                         posLine[0] = firstItem.transform.localPosition;
@@ -1803,7 +1803,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 
 	public void drawLine()
     {
-		if (n == 3)
+		if (segmentCount == 3)
         {
 			UISprite UIXline = Xline.GetComponent<UISprite>();
 			UIXline.spriteName= firstItem.name;
@@ -1824,7 +1824,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 			Destroy(Xline2,0.6f);
 			
 		}
-		if( n== 2)
+		if( segmentCount== 2)
         {
 			UISprite UIXline = Xline.GetComponent<UISprite>();
 			UIXline.spriteName= firstItem.name;
@@ -1838,7 +1838,7 @@ public class codeOnetPikachu : MonoBehaviour  {
 			Destroy(Xline1,0.6f);
 				
 		}
-		for(int i = 0; i <=n-1;i++)
+		for(int i = 0; i <=segmentCount-1;i++)
         {
 			pointDraw[i] = new Vector2((posLine[i].x + posLine[i+1].x)/2,(posLine[i].y + posLine[i+1].y)/2);
 				
